@@ -111,9 +111,9 @@ public class GameTests
 		Equal ((new Vector3 (20000, 20000, 20000), "attack", "attack1", 2.2f), (person.GetComponent<Rigidbody> ().force, person.animation.playing, player.animation.playing, player.animation ["attack1"].speed));
 		Play (1);
 		Hit (level.person2);
-		Play (0.5f);
-		Equal (("1", "idle", false), (player.tmperson.text, player.animation.playing, player.joystickobj.activeSelf));
 		Play (1.75f);
+		Equal (("1", "idle", false), (player.tmperson.text, player.animation.playing, player.joystickobj.activeSelf));
+		Play (0.5f);
 		True (player.joystickobj.activeSelf && person.activeInHierarchy);
 		Play (1);
 		False (person.activeInHierarchy || dialogs.successDialog.activeSelf);
