@@ -156,7 +156,13 @@ namespace UnityEngine
 		public string playing;
 		public void Play (string clip) => playing = clip;
 		public void CrossFade (string clip) => playing = clip;
-		public AnimationState this [string clip] => states.TryAdd (clip, new ()) ? states [clip] : states [clip];
+
+		public AnimationState this [string clip] {
+			get {
+				states.TryAdd (clip, new ());
+				return states [clip];
+			}
+		}
 	}
 
 	public class Camera : Behaviour
