@@ -157,6 +157,9 @@ public class CollisionDetection : MonoBehaviour
 
 		IEnumerator levelCom ()
 		{
+				if (val2)
+						yield break;
+				val2 = true;
 				// WaitForSeconds uses scaled time, so this stalls while timeScale is 0.
 				yield return new WaitForSeconds (3);
 				Time.timeScale = 0;

@@ -1,5 +1,5 @@
-// Stand-ins, not the real thing, with only the members that the project calls: for the Unity engine (Unity 4's
-// API), and for the Chartboost and Google Mobile Ads SDKs (no ad network: an ad loads at once).
+// Stand-ins, not the real thing: for the Unity engine (Unity 4's API), and for the Chartboost and Google Mobile
+// Ads SDKs (no ad network: an ad loads at once).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -128,6 +128,9 @@ public class GameTests
 		False (dialogs.successDialog.activeSelf);
 		Play (0.5f);
 		True (dialogs.successDialog.activeSelf && Time.timeScale == 0);
+		Time.timeScale = 1;
+		Play (Step);
+		Equal (1, Time.timeScale);
 	}
 
 	[Fact]
