@@ -77,11 +77,10 @@ namespace UnityEngine
 	{
 		internal static MethodInfo Method (object o, string name) => o.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
-		internal static bool Call (object o, string name, object value = null)
+		internal static void Call (object o, string name, object value = null)
 		{
 			var m = Method (o, name);
 			m?.Invoke (o, m.GetParameters ().Length == 0 ? null : new [] { value });
-			return m != null;
 		}
 
 		// The first call's time stands.
@@ -124,11 +123,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage (string methodName, object value = null)
-		{
-			if (!scripts.Select (b => Call (b, methodName, value)).ToList ().Contains (true))
-				Debug.Log ("SendMessage " + methodName + " has no receiver!");
-		}
+		public void SendMessage (string methodName, object value = null) => scripts.ForEach (b => Call (b, methodName, value));
 	}
 
 	public class Component : Object
