@@ -5,7 +5,7 @@ using Xunit;
 using static Scenes;
 using static Xunit.Assert;
 
-// One test a job; one class, as the scripts share static state.
+// One class, as the scripts share static state.
 public class GameTests
 {
 	static InterstitialAd Interstitial => GoogleMobileAdsDemoScript.interstitial;
