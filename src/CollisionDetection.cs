@@ -7,8 +7,8 @@ public class CollisionDetection : MonoBehaviour
 		/// Static, so it outlives scene loads; Start resets it so the 100-coin goal reward is paid
 		/// at most once per stage load.
 		/// </summary>
-		private static bool val= false;
-		private static bool val2;
+		private static bool rewardPaid= false;
+		private static bool levelComStarted;
 
 		public GameObject controls;
 		public GameObject joystickobj;
@@ -36,8 +36,8 @@ public class CollisionDetection : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				val = false;
-				val2 = false;
+				rewardPaid = false;
+				levelComStarted = false;
 				playerCube.SetActive (false);
 				levelcounter = 0;
 				countbool = false;
@@ -104,11 +104,11 @@ public class CollisionDetection : MonoBehaviour
 				if (hit.collider.name == "destination") {
 						Debug.Log (hit.collider.name);
 
-						if (val == false) {
+						if (rewardPaid == false) {
 								PlayerPrefs.SetInt ("myCash", PlayerPrefs.GetInt ("myCash") + 100);
 				
 								tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
-								val = true;
+								rewardPaid = true;
 								// Freezes physics and any coroutine waiting on scaled time until
 								// timeScale is restored.
 								Time.timeScale = 0; 
@@ -157,9 +157,9 @@ public class CollisionDetection : MonoBehaviour
 
 		IEnumerator levelCom ()
 		{
-				if (val2)
+				if (levelComStarted)
 						yield break;
-				val2 = true;
+				levelComStarted = true;
 				// WaitForSeconds uses scaled time, so this stalls while timeScale is 0.
 				yield return new WaitForSeconds (3);
 				Time.timeScale = 0;
